@@ -1,0 +1,15 @@
+using System;
+using System.Collections;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Security.Permissions;
+
+namespace BarTender
+{
+    [ComImport, TypeLibType((short) 4160), Guid("66E43561-4379-11d2-B7D3-00104B639F6F")]
+    public interface IBtFormats : IEnumerable
+    {
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(4)] [return: MarshalAs(UnmanagedType.Interface)]
+        Format Open([In, MarshalAs(UnmanagedType.BStr)] string FileName, [In] bool CloseOutFirstFormat=false, [In, MarshalAs(UnmanagedType.BStr)] string UsePrinter="");
+    }
+}

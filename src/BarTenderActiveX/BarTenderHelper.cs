@@ -1,0 +1,151 @@
+using System;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.Win32;
+using Newtonsoft.Json;
+
+namespace BarTenderActiveX
+{
+    [ComImport]
+    [Guid("CB5BDC81-93C1-11CF-8F20-00805F2CD064")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IObjectSafety
+    {
+        [PreserveSig]
+        [MethodImpl(MethodImplOptions.PreserveSig)]
+        int GetInterfaceSafetyOptions(
+            ref Guid riid,
+            [MarshalAs(UnmanagedType.U4)]ref int pdwSupportedOptions,
+            [MarshalAs(UnmanagedType.U4)]ref int pdwEnabledOptions);
+
+        [PreserveSig]
+        [MethodImpl(MethodImplOptions.PreserveSig)]
+        int SetInterfaceSafetyOptions(
+            ref Guid riid,
+            [MarshalAs(UnmanagedType.U4)]int dwOptionSetMask,
+            [MarshalAs(UnmanagedType.U4)]int dwEnabledOptions);
+    }
+
+    [Guid("BB8C1575-E2D1-4B43-8C57-298A4C0AA222")]
+    public class BarTenderHelper : IObjectSafety
+    {
+
+        private const string _IID_IDispatch = "{00020400-0000-0000-C000-000000000046}";
+        private const string _IID_IDispatchEx = "{a6ef9860-c720-11d0-9337-00a0c90dcaa9}";
+        private const string _IID_IPersistStorage = "{0000010A-0000-0000-C000-000000000046}";
+        private const string _IID_IPersistStream = "{00000109-0000-0000-C000-000000000046}";
+        private const string _IID_IPersistPropertyBag = "{37D84F60-42CB-11CE-8135-00AA004BB851}";
+
+        private const int INTERFACESAFE_FOR_UNTRUSTED_CALLER = 0x00000001;
+        private const int INTERFACESAFE_FOR_UNTRUSTED_DATA = 0x00000002;
+
+        private const int S_OK = 0;
+        private const int E_FAIL = unchecked((int)0x80004005);
+        private const int E_NOINTERFACE = unchecked((int)0x80004002);
+
+        private bool _fSafeForScripting = true;
+        private bool _fSafeForInitializing = true;
+
+        public int GetInterfaceSafetyOptions(ref Guid riid, ref int pdwSupportedOptions, ref int pdwEnabledOptions)
+        {
+            int retval = E_FAIL;
+
+            string iid = riid.ToString("B");
+            pdwSupportedOptions = INTERFACESAFE_FOR_UNTRUSTED_CALLER | INTERFACESAFE_FOR_UNTRUSTED_DATA;
+
+            switch (iid)
+            {
+                case _IID_IDispatch:
+                case _IID_IDispatchEx:
+                    retval = S_OK;
+                    pdwEnabledOptions = 0;
+                    if (_fSafeForScripting == true)
+                        pdwEnabledOptions = INTERFACESAFE_FOR_UNTRUSTED_CALLER;
+                    break;
+                case _IID_IPersistStorage:
+                case _IID_IPersistStream:
+                case _IID_IPersistPropertyBag:
+                    retval = S_OK;
+                    pdwEnabledOptions = 0;
+                    if (_fSafeForInitializing == true)
+                        pdwEnabledOptions = INTERFACESAFE_FOR_UNTRUSTED_DATA;
+                    break;
+                default:
+                    retval = E_NOINTERFACE;
+                    break;
+            }
+
+            return retval;
+        }
+
+        public int SetInterfaceSafetyOptions(ref Guid riid, int dwOptionSetMask, int dwEnabledOptions)
+        {
+            int retval = E_FAIL;
+
+            string iid = riid.ToString("B");
+
+            switch (iid)
+            {
+                case _IID_IDispatch:
+                case _IID_IDispatchEx:
+                    if (((dwEnabledOptions & dwOptionSetMask) == INTERFACESAFE_FOR_UNTRUSTED_CALLER) && (_fSafeForScripting == true))
+                        retval = S_OK;
+                    break;
+                case _IID_IPersistStorage:
+                case _IID_IPersistStream:
+                case _IID_IPersistPropertyBag:
+                    if (((dwEnabledOptions & dwOptionSetMask) == INTERFACESAFE_FOR_UNTRUSTED_DATA) && (_fSafeForInitializing == true))
+                        retval = S_OK;
+                    break;
+                default:
+                    retval = E_NOINTERFACE;
+                    break;
+            }
+
+            return retval;
+        }
+
+        public bool Print(string path, string data)
+        {
+            try
+            {
+                LabelModel models = (LabelModel)Newtonsoft.Json.JsonConvert.DeserializeObject(data, typeof(LabelModel));
+
+                BarTender.Application app = new BarTender.Application();
+                BarTender.Format format = app.Formats.Open(path, true, "");
+                format.SetNamedSubStringValue("BarCode", models.BarCode);
+                format.SetNamedSubStringValue("Color", models.Color);
+                format.SetNamedSubStringValue("Date", models.Date);
+                format.SetNamedSubStringValue("EPC", models.EPC);
+                format.SetNamedSubStringValue("Fabric", models.Fabric);
+                format.SetNamedSubStringValue("Grade", models.Grade);
+                format.SetNamedSubStringValue("GrossWT", models.GrossWT);
+                format.SetNamedSubStringValue("Lot", models.Lot);
+                format.SetNamedSubStringValue("Meter", models.Meter);
+                format.SetNamedSubStringValue("NetWT", models.NetWT);
+                format.SetNamedSubStringValue("No", models.No);
+                format.SetNamedSubStringValue("Order", models.Order);
+                format.SetNamedSubStringValue("QC", models.QC);
+                format.SetNamedSubStringValue("UHFUSER", models.UHFUSER);
+                format.SetNamedSubStringValue("Width", models.Width);
+                format.SetNamedSubStringValue("WkNo", models.WkNo);
+                format.SetNamedSubStringValue("WT", models.WT);
+                format.SetNamedSubStringValue("YD", models.YD);
+                format.PrintSetup.PrintToFile = false;
+                format.PrintOut(false, false);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        public string TestPrint(string str)
+        {
+            LabelModel models = (LabelModel)Newtonsoft.Json.JsonConvert.DeserializeObject(str, typeof(LabelModel));
+            return models.BarCode;
+        }
+    }
+}
