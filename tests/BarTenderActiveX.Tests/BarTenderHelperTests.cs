@@ -42,5 +42,27 @@ namespace BarTenderActiveX.Tests
         {
             Assert.Equal("R2026-0001", new BarTenderHelper().TestPrint(Label));
         }
+
+        [Theory]
+        [InlineData("00020400-0000-0000-C000-000000000046", 0, 1)]
+        [InlineData("37D84F60-42CB-11CE-8135-00AA004BB851", 0, 2)]
+        [InlineData("00000000-0000-0000-C000-000000000046", unchecked((int)0x80004002), 0)]
+        public void GetInterfaceSafetyOptionsAnswersPerInterface(string iid, int answer, int enabled)
+        {
+            Guid riid = new Guid(iid);
+            int supported = 0;
+            int enabledOptions = 0;
+            Assert.Equal(answer, new BarTenderHelper().GetInterfaceSafetyOptions(ref riid, ref supported, ref enabledOptions));
+            Assert.Equal(enabled, enabledOptions);
+        }
+
+        [Theory]
+        [InlineData(1, 0)]
+        [InlineData(2, unchecked((int)0x80004005))]
+        public void SetInterfaceSafetyOptionsForIDispatchAllowsOnlyTheCallerOption(int option, int answer)
+        {
+            Guid riid = new Guid("00020400-0000-0000-C000-000000000046");
+            Assert.Equal(answer, new BarTenderHelper().SetInterfaceSafetyOptions(ref riid, option, option));
+        }
     }
 }
