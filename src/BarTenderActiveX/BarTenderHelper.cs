@@ -108,11 +108,12 @@ namespace BarTenderActiveX
 
         public bool Print(string path, string data)
         {
+            BarTender.Application app = null;
             try
             {
                 LabelModel models = (LabelModel)Newtonsoft.Json.JsonConvert.DeserializeObject(data, typeof(LabelModel));
 
-                BarTender.Application app = new BarTender.Application();
+                app = new BarTender.Application();
                 BarTender.Format format = app.Formats.Open(path, true, "");
                 format.SetNamedSubStringValue("BarCode", models.BarCode);
                 format.SetNamedSubStringValue("Color", models.Color);
@@ -139,6 +140,11 @@ namespace BarTenderActiveX
             catch (Exception)
             {
                 return false;
+            }
+            finally
+            {
+                if (app != null)
+                    app.Quit();
             }
         }
 

@@ -15,6 +15,7 @@ namespace BarTenderActiveX.Tests
             TextWriter console = Console.Out;
             StringWriter output = new StringWriter();
             Console.SetOut(output);
+            int running = BarTender.Application.Running;
             try
             {
                 Assert.True(new BarTenderHelper().Print(path, Label));
@@ -24,6 +25,7 @@ namespace BarTenderActiveX.Tests
                 Console.SetOut(console);
                 File.Delete(path);
             }
+            Assert.Equal(running, BarTender.Application.Running);
             string printed = output.ToString();
             Assert.StartsWith("Label " + Path.GetFileName(path) + " to printer", printed);
             Assert.Contains("BarCode=R2026-0001", printed);
@@ -34,7 +36,9 @@ namespace BarTenderActiveX.Tests
         [Fact]
         public void PrintAnswersFalseWhenTheFormatFileIsMissing()
         {
+            int running = BarTender.Application.Running;
             Assert.False(new BarTenderHelper().Print(Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".btw"), Label));
+            Assert.Equal(running, BarTender.Application.Running);
         }
 
         [Fact]
