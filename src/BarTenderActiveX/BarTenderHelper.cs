@@ -111,7 +111,7 @@ namespace BarTenderActiveX
             BarTender.Application app = null;
             try
             {
-                LabelModel models = (LabelModel)Newtonsoft.Json.JsonConvert.DeserializeObject(data, typeof(LabelModel));
+                LabelModel models = JsonConvert.DeserializeObject<LabelModel>(data);
 
                 app = new BarTender.Application();
                 BarTender.Format format = app.Formats.Open(path, true, "");
@@ -150,7 +150,7 @@ namespace BarTenderActiveX
 
         public string TestPrint(string str)
         {
-            LabelModel models = (LabelModel)Newtonsoft.Json.JsonConvert.DeserializeObject(str, typeof(LabelModel));
+            LabelModel models = JsonConvert.DeserializeObject<LabelModel>(str);
             return models.BarCode;
         }
     }
