@@ -111,28 +111,28 @@ namespace BarTenderActiveX
             BarTender.Application app = null;
             try
             {
-                LabelModel models = JsonConvert.DeserializeObject<LabelModel>(data);
+                LabelModel model = JsonConvert.DeserializeObject<LabelModel>(data);
 
                 app = new BarTender.Application();
                 BarTender.Format format = app.Formats.Open(path, true, "");
-                format.SetNamedSubStringValue("BarCode", models.BarCode);
-                format.SetNamedSubStringValue("Color", models.Color);
-                format.SetNamedSubStringValue("Date", models.Date);
-                format.SetNamedSubStringValue("EPC", models.EPC);
-                format.SetNamedSubStringValue("Fabric", models.Fabric);
-                format.SetNamedSubStringValue("Grade", models.Grade);
-                format.SetNamedSubStringValue("GrossWT", models.GrossWT);
-                format.SetNamedSubStringValue("Lot", models.Lot);
-                format.SetNamedSubStringValue("Meter", models.Meter);
-                format.SetNamedSubStringValue("NetWT", models.NetWT);
-                format.SetNamedSubStringValue("No", models.No);
-                format.SetNamedSubStringValue("Order", models.Order);
-                format.SetNamedSubStringValue("QC", models.QC);
-                format.SetNamedSubStringValue("UHFUSER", models.UHFUSER);
-                format.SetNamedSubStringValue("Width", models.Width);
-                format.SetNamedSubStringValue("WkNo", models.WkNo);
-                format.SetNamedSubStringValue("WT", models.WT);
-                format.SetNamedSubStringValue("YD", models.YD);
+                format.SetNamedSubStringValue("BarCode", model.BarCode);
+                format.SetNamedSubStringValue("Color", model.Color);
+                format.SetNamedSubStringValue("Date", model.Date);
+                format.SetNamedSubStringValue("EPC", model.EPC);
+                format.SetNamedSubStringValue("Fabric", model.Fabric);
+                format.SetNamedSubStringValue("Grade", model.Grade);
+                format.SetNamedSubStringValue("GrossWT", model.GrossWT);
+                format.SetNamedSubStringValue("Lot", model.Lot);
+                format.SetNamedSubStringValue("Meter", model.Meter);
+                format.SetNamedSubStringValue("NetWT", model.NetWT);
+                format.SetNamedSubStringValue("No", model.No);
+                format.SetNamedSubStringValue("Order", model.Order);
+                format.SetNamedSubStringValue("QC", model.QC);
+                format.SetNamedSubStringValue("UHFUSER", model.UHFUSER);
+                format.SetNamedSubStringValue("Width", model.Width);
+                format.SetNamedSubStringValue("WkNo", model.WkNo);
+                format.SetNamedSubStringValue("WT", model.WT);
+                format.SetNamedSubStringValue("YD", model.YD);
                 format.PrintSetup.PrintToFile = false;
                 format.PrintOut(false, false);
                 return true;
@@ -150,8 +150,8 @@ namespace BarTenderActiveX
 
         public string TestPrint(string str)
         {
-            LabelModel models = JsonConvert.DeserializeObject<LabelModel>(str);
-            return models.BarCode;
+            LabelModel model = JsonConvert.DeserializeObject<LabelModel>(str);
+            return model.BarCode;
         }
     }
 }
