@@ -5,7 +5,7 @@ using System.Security.Permissions;
 
 namespace BarTender
 {
-    [ComImport, TypeLibType((short) 4160), Guid("A27F12A1-4305-11D2-BE48-004005A04EDF")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("A27F12A1-4305-11D2-BE48-004005A04EDF")]
     public interface IBtFormat
     {
         [DispId(17)]

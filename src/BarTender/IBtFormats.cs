@@ -6,7 +6,7 @@ using System.Security.Permissions;
 
 namespace BarTender
 {
-    [ComImport, TypeLibType((short) 4160), Guid("66E43561-4379-11d2-B7D3-00104B639F6F")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("66E43561-4379-11d2-B7D3-00104B639F6F")]
     public interface IBtFormats : IEnumerable
     {
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(4)] [return: MarshalAs(UnmanagedType.Interface)]
