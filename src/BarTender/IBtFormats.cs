@@ -1,8 +1,6 @@
-using System;
 using System.Collections;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using System.Security.Permissions;
 
 namespace BarTender
 {

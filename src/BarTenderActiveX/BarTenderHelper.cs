@@ -1,8 +1,6 @@
 using System;
-using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Microsoft.Win32;
 using Newtonsoft.Json;
 
 namespace BarTenderActiveX
